@@ -1,10 +1,11 @@
 /*
  * Loads saved settings and applies Harmony patches at startup. A postfix on the weather tick
- * stores the current rain rate in a static field. A postfix on the plant growth-rate getter
+ * stores each map's rain rate in a static table. A postfix on the plant growth-rate getter
  * combines that rate with the saved bonus for unroofed plants. The settings window edits the bonus
  * with a slider.
  */
 using System;
+using System.Runtime.CompilerServices;
 using Verse;
 using UnityEngine;
 using RimWorld;
@@ -16,7 +17,7 @@ namespace CropsGrowFasterInRain
     public class PlantRainMod : Mod
     {
         public static Settings settings;
-        public static float rainRate;
+        public static ConditionalWeakTable<Map, object> rainRate = new();
 
         public PlantRainMod(ModContentPack content) : base(content)
         {
@@ -48,7 +49,7 @@ namespace CropsGrowFasterInRain
         {
             private static void Postfix(WeatherManager __instance)
             {
-                rainRate = __instance.RainRate;
+                rainRate.AddOrUpdate(__instance.map, __instance.RainRate);
             }
         }
 
@@ -60,7 +61,7 @@ namespace CropsGrowFasterInRain
             {
                 var room = __instance.GetRoom(RegionType.Set_All);
 
-                if (rainRate > 0)
+                if (__instance.Map != null && rainRate.TryGetValue(__instance.Map, out var rain) && (float)rain > 0)
                 {
                     // A null room skips the roof check; otherwise the plant's own cell must be
                     // unroofed.
@@ -69,7 +70,7 @@ namespace CropsGrowFasterInRain
                         // The multiplier is 1 plus rain rate times bonus, so rain 1 and bonus 0.3
                         // turn growth 1.0 into 1.3.
                         __result = __result *
-                               (rainRate *
+                               ((float)rain *
                                settings.GrowthRate +
                                1f);
                     }

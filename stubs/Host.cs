@@ -1,10 +1,7 @@
 // Stand-in for the host game and its engine.
 using System.Runtime.CompilerServices;
 
-namespace UnityEngine
-{
-    public struct Rect { }
-}
+namespace UnityEngine { public struct Rect { } }
 
 namespace RimWorld
 {

@@ -1,5 +1,4 @@
-// Stand-in for the host game and its engine: only the members the mod calls.
-// Each setting is saved in LABEL.txt.
+// Stand-in for the host game and its engine.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -52,7 +51,6 @@ public static class Scribe_Values
 
 public class Listing_Standard
 {
-    // Where the host's player leaves the slider.
     public static float? SliderValue;
     public void Begin(UnityEngine.Rect rect) { }
     public void Label(string label) => Console.WriteLine(label);
@@ -62,6 +60,7 @@ public class Listing_Standard
 
 public class WeatherManager
 {
+    public Map map;
     public float RainRate;
     [MethodImpl(MethodImplOptions.NoInlining)] public void WeatherManagerTick() { }
 }
@@ -76,6 +75,7 @@ public class Room { public Map Map; }
 
 public class Thing
 {
+    public Map Map;
     public IntVec3 Position;
     public Room room;
     public Room GetRoom(RegionType type) => room;
