@@ -34,7 +34,7 @@ namespace CropsGrowFasterInRain
             var growthSpeed = windowContent.Slider(settings.GrowthRate, 0.0f, 2.0f);
             // Shows the slider value as a whole percent, so 0.3 is shown as +30%.
             windowContent.Label("Value: +" + Convert.ToInt32(growthSpeed * 100) + "%");
-            settings.GrowthRate = (float)growthSpeed;
+            settings.GrowthRate = growthSpeed;
             windowContent.End();
             base.DoSettingsWindowContents(inRect);
         }
